@@ -6,13 +6,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using Microsoft.Win32;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using MigraDoc.Rendering;
-using PdfSharp;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
+using MigraDocCore.Rendering;
+using PdfSharpCore;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace Logger
 {
@@ -242,12 +242,11 @@ namespace Logger
             paragraphH.AddText(GenerateHeader());
 
             // obliczanie odstępu wiersza po wierszu naglowka
-            PdfSharp.Pdf.PdfDocument pdf = new PdfSharp.Pdf.PdfDocument();
-            PdfSharp.Pdf.PdfPage oPage = pdf.AddPage();
-            PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(oPage);
-            gfx.MUH = PdfSharp.Pdf.PdfFontEncoding.Unicode;
-            gfx.MFEH = PdfSharp.Pdf.PdfFontEmbedding.Default;
-            PdfSharp.Drawing.XSize size = gfx.MeasureString(GenerateHeader(),
+            PdfSharpCore.Pdf.PdfDocument pdf = new PdfSharpCore.Pdf.PdfDocument();
+            PdfSharpCore.Pdf.PdfPage oPage = pdf.AddPage();
+            PdfSharpCore.Drawing.XGraphics gfx = PdfSharpCore.Drawing.XGraphics.FromPdfPage(oPage);
+            gfx.MUH = PdfSharpCore.Pdf.PdfFontEncoding.Unicode;
+            PdfSharpCore.Drawing.XSize size = gfx.MeasureString(GenerateHeader(),
                 new XFont("Arial", XUnit.FromPoint(10)),
                 XStringFormats.TopLeft);
             // The top margin grows with the header. The header text is measured in 10 pt Arial and
@@ -258,16 +257,16 @@ namespace Logger
             // wstawianie logów do tabelki
             Table table = section.AddTable();
             table.Borders.Width = 0.4;
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Gray;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Gray;
             table.Format.Font.Size = 8;
-            table.Rows.LeftIndent = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3);
+            table.Rows.LeftIndent = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3);
             
             // kolumny
-            Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromPoint(50));
+            Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromPoint(50));
             column.Format.Alignment = ParagraphAlignment.Center;
-            column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromPoint(120));
+            column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromPoint(120));
             column.Format.Alignment = ParagraphAlignment.Center;
-            column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromPoint(80));
+            column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromPoint(80));
             column.Format.Alignment = ParagraphAlignment.Center;
             
             // pierwszy wiersz
@@ -275,7 +274,7 @@ namespace Logger
             // This row is the table heading, which MigraDoc repeats at the top of every page the
             // table spans.
             row.HeadingFormat = true;
-            row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             row.BottomPadding = 3;
             row.TopPadding = 3;
             
@@ -301,13 +300,13 @@ namespace Logger
                 
                 // iCount is tested before it is incremented and starts at 1. So the 2nd, 4th, 6th
                 // and later data rows get the WhiteSmoke shading, and odd rows stay unshaded.
-                if(iCount++ % 2 == 0) row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.WhiteSmoke;
+                if(iCount++ % 2 == 0) row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.WhiteSmoke;
             }
 
             // stopka
             Paragraph paragraphF = section.Footers.Primary.AddParagraph();
             paragraphF.Format.Alignment = ParagraphAlignment.Left;
-            paragraphF.Format.Borders.Top.Width = 0.8; paragraphF.Format.Borders.Top.Color = MigraDoc.DocumentObjectModel.Colors.Blue;
+            paragraphF.Format.Borders.Top.Width = 0.8; paragraphF.Format.Borders.Top.Color = MigraDocCore.DocumentObjectModel.Colors.Blue;
             paragraphF.Format.Borders.Distance = 3;
             paragraphF.Format.Font.Size = 9;
             paragraphF.AddText(GenerateFooter());
@@ -328,28 +327,28 @@ namespace Logger
             section.PageSetup.BottomMargin = size.Height + 59; // dostosowanie marginesu dolnego do wielkosci stopki
 
             // zapis pliku
-            PdfDocumentRenderer renderer = new PdfDocumentRenderer(false, PdfFontEmbedding.Always);
+            PdfDocumentRenderer renderer = new PdfDocumentRenderer(false);
             renderer.Document = document;
             renderer.RenderDocument();
             renderer.PdfDocument.Save(sPath);
         }
         public void DrawTable()
         {
-            PdfSharp.Pdf.PdfDocument pdfDoc = new PdfSharp.Pdf.PdfDocument();
-            pdfDoc.PageLayout = PdfSharp.Pdf.PdfPageLayout.SinglePage;
-            pdfDoc.PageMode = PdfSharp.Pdf.PdfPageMode.UseOutlines;
-            PdfSharp.Pdf.PdfPage page = pdfDoc.AddPage();
-            page.Orientation = PdfSharp.PageOrientation.Portrait;
-            page.Size = PdfSharp.PageSize.A4;
+            PdfSharpCore.Pdf.PdfDocument pdfDoc = new PdfSharpCore.Pdf.PdfDocument();
+            pdfDoc.PageLayout = PdfSharpCore.Pdf.PdfPageLayout.SinglePage;
+            pdfDoc.PageMode = PdfSharpCore.Pdf.PdfPageMode.UseOutlines;
+            PdfSharpCore.Pdf.PdfPage page = pdfDoc.AddPage();
+            page.Orientation = PdfSharpCore.PageOrientation.Portrait;
+            page.Size = PdfSharpCore.PageSize.A4;
             page.TrimMargins.Top = 10;
             page.TrimMargins.Bottom = 10;
             page.TrimMargins.Right = 20;
             page.TrimMargins.Left = 20;
 
-            PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
+            PdfSharpCore.Drawing.XGraphics gfx = PdfSharpCore.Drawing.XGraphics.FromPdfPage(page);
             // xfont fonts for mergin
-            PdfSharp.Drawing.XFont fontTime = new PdfSharp.Drawing.XFont("Arial", 16, PdfSharp.Drawing.XFontStyle.Bold);
-            PdfSharp.Drawing.XFont fontDate = new PdfSharp.Drawing.XFont("Arial", 10, PdfSharp.Drawing.XFontStyle.Regular);
+            PdfSharpCore.Drawing.XFont fontTime = new PdfSharpCore.Drawing.XFont("Arial", 16, PdfSharpCore.Drawing.XFontStyle.Bold);
+            PdfSharpCore.Drawing.XFont fontDate = new PdfSharpCore.Drawing.XFont("Arial", 10, PdfSharpCore.Drawing.XFontStyle.Regular);
 
             gfx.DrawLine(new XPen(XColors.Gray, 0.5), 0, 0, page.Width, 0);
             
@@ -373,21 +372,21 @@ namespace Logger
             pdfDoc.Close();
         }
 
-        public static void DrawRow(int iX, int iY, int iCellHeight, Log oLog, PdfSharp.Drawing.XGraphics gfx)
+        public static void DrawRow(int iX, int iY, int iCellHeight, Log oLog, PdfSharpCore.Drawing.XGraphics gfx)
         {
-            PdfSharp.Drawing.XPen pen = new PdfSharp.Drawing.XPen(PdfSharp.Drawing.XColors.Gray, 0.5);
-            PdfSharp.Drawing.XFont fontTableContent = new PdfSharp.Drawing.XFont("Arial", 11, PdfSharp.Drawing.XFontStyle.Regular);
+            PdfSharpCore.Drawing.XPen pen = new PdfSharpCore.Drawing.XPen(PdfSharpCore.Drawing.XColors.Gray, 0.5);
+            PdfSharpCore.Drawing.XFont fontTableContent = new PdfSharpCore.Drawing.XFont("Arial", 11, PdfSharpCore.Drawing.XFontStyle.Regular);
             // generate rects for cells
-            PdfSharp.Drawing.XRect rect1 = new PdfSharp.Drawing.XRect(iX, iY, 50, iCellHeight);
-            PdfSharp.Drawing.XRect rect2 = new PdfSharp.Drawing.XRect(rect1.Right, iY, 130, iCellHeight);
-            PdfSharp.Drawing.XRect rect3 = new PdfSharp.Drawing.XRect(rect2.Right, iY, 50, iCellHeight);
+            PdfSharpCore.Drawing.XRect rect1 = new PdfSharpCore.Drawing.XRect(iX, iY, 50, iCellHeight);
+            PdfSharpCore.Drawing.XRect rect2 = new PdfSharpCore.Drawing.XRect(rect1.Right, iY, 130, iCellHeight);
+            PdfSharpCore.Drawing.XRect rect3 = new PdfSharpCore.Drawing.XRect(rect2.Right, iY, 50, iCellHeight);
             // draw rects
-            gfx.DrawRectangle(pen, PdfSharp.Drawing.XBrushes.White, rect1);
-            gfx.DrawRectangle(pen, PdfSharp.Drawing.XBrushes.White, rect2);
+            gfx.DrawRectangle(pen, PdfSharpCore.Drawing.XBrushes.White, rect1);
+            gfx.DrawRectangle(pen, PdfSharpCore.Drawing.XBrushes.White, rect2);
 
-            gfx.DrawString(oLog.oDateTime.ToString(), fontTableContent, PdfSharp.Drawing.XBrushes.Black, rect2, PdfSharp.Drawing.XStringFormats.Center);
-            gfx.DrawRectangle(pen, PdfSharp.Drawing.XBrushes.White, rect3);
-            gfx.DrawString(String.Format("{0:0.00}", oLog.fSensor0), fontTableContent, PdfSharp.Drawing.XBrushes.Black, rect3, PdfSharp.Drawing.XStringFormats.Center);
+            gfx.DrawString(oLog.oDateTime.ToString(), fontTableContent, PdfSharpCore.Drawing.XBrushes.Black, rect2, PdfSharpCore.Drawing.XStringFormats.Center);
+            gfx.DrawRectangle(pen, PdfSharpCore.Drawing.XBrushes.White, rect3);
+            gfx.DrawString(String.Format("{0:0.00}", oLog.fSensor0), fontTableContent, PdfSharpCore.Drawing.XBrushes.Black, rect3, PdfSharpCore.Drawing.XStringFormats.Center);
         }
         #region Zmienne
 
