@@ -69,25 +69,25 @@ namespace Logger
             // zapisz 
             using (RegistryKey RegKey = Registry.CurrentUser.CreateSubKey("Software\\LogSoft"))
             {
-                RegKey.SetValue("FilePdf", radioButtonFilePdf.Checked, RegistryValueKind.String);
-                RegKey.SetValue("Filetxt", radioButtonFileTxt.Checked, RegistryValueKind.String);
-                RegKey.SetValue("FileName", checkBoxFileName.Checked, RegistryValueKind.String);
-                RegKey.SetValue("FileSerial", checkBoxFileSerial.Checked, RegistryValueKind.String);
-                RegKey.SetValue("FileDate", checkBoxFileDate.Checked, RegistryValueKind.String);
-                RegKey.SetValue("UserName", checkBoxUserName.Checked, RegistryValueKind.String);
+                RegKey.SetValue("FilePdf", radioButtonFilePdf.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("Filetxt", radioButtonFileTxt.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("FileName", checkBoxFileName.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("FileSerial", checkBoxFileSerial.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("FileDate", checkBoxFileDate.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("UserName", checkBoxUserName.Checked.ToString(), RegistryValueKind.String);
 
-                RegKey.SetValue("bHeader", checkBoxHeader.Checked, RegistryValueKind.String);
+                RegKey.SetValue("bHeader", checkBoxHeader.Checked.ToString(), RegistryValueKind.String);
                 // The header text is cut to MAX_LINES before it is saved, so the registry never
                 // keeps more than four header lines.
                 RemoveLines(textBoxHeader, MAX_LINES);
                 RegKey.SetValue("Header", textBoxHeader.Text, RegistryValueKind.String);
-                RegKey.SetValue("Name", checkBoxName.Checked, RegistryValueKind.String);
-                RegKey.SetValue("Serial", checkBoxSerial.Checked, RegistryValueKind.String);
-                RegKey.SetValue("Date", checkBoxDate.Checked, RegistryValueKind.String);
-                RegKey.SetValue("Period", checkBoxPeriod.Checked, RegistryValueKind.String);
-                RegKey.SetValue("SaveDate", checkBoxSaveDate.Checked, RegistryValueKind.String);
+                RegKey.SetValue("Name", checkBoxName.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("Serial", checkBoxSerial.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("Date", checkBoxDate.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("Period", checkBoxPeriod.Checked.ToString(), RegistryValueKind.String);
+                RegKey.SetValue("SaveDate", checkBoxSaveDate.Checked.ToString(), RegistryValueKind.String);
 
-                RegKey.SetValue("bFooter", checkBoxFooter.Checked, RegistryValueKind.String);
+                RegKey.SetValue("bFooter", checkBoxFooter.Checked.ToString(), RegistryValueKind.String);
                 // The footer is cut the same way before saving.
                 RemoveLines(textBoxFooter, MAX_LINES);
                 RegKey.SetValue("Footer", textBoxFooter.Text, RegistryValueKind.String);
