@@ -8,11 +8,12 @@ namespace Logger.Tests
         [Fact]
         public void TextsFollowTheLanguageBothWays()
         {
+            cParametr oBool = Fixture.Parametr("Delayed start");
             try
             {
                 Translate.eLang = Translate.eLanguages.English;
                 Assert.Equal("File ", Translate.Tr("Plik "));
-                Assert.Equal("No", Fixture.Parametr("Delayed start").ToString());
+                Assert.Equal("No", oBool.ToString());
                 Assert.Equal("Circular", Fixture.Parametr("Memory mode").ToString());
                 Assert.Equal("Nieznany tekst", Translate.Tr("Nieznany tekst"));
 
