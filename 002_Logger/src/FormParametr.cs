@@ -43,7 +43,6 @@ namespace Logger
             oNumber.Minimum = dMin;
             oNumber.Maximum = dMax;
             oNumber.Value = Math.Min(Math.Max(dValue, dMin), dMax);
-            oNumber.Width = 60;
             return oNumber;
         }
 
@@ -70,7 +69,6 @@ namespace Logger
             Zapisz();
             oParametr.Refresh(oParametr.oNodeVar);
             DialogResult = DialogResult.OK;
-            Close();
         }
 
         #region Kod generowany przez Projektanta formularzy systemu Windows
