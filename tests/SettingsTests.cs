@@ -26,7 +26,6 @@ namespace Logger.Tests
 
                 Assert.NotNull(oRow.oParametr);
                 Assert.NotEqual("", Fixture.ValueText(oRow));
-                // Every var of the stand-in carries its own lock, which its group agrees with.
                 Assert.Equal(oVar["prop"].InnerText == "f", oRow.oButton.Enabled);
             }
 
@@ -54,6 +53,23 @@ namespace Logger.Tests
             cDataManager.RefreshControls(true);
             Assert.True(cDataManager.FindControl("Settings/Logger name").oButton.Enabled);
             Assert.False(cDataManager.FindControl("Information/Firmware").oButton.Enabled);
+        }
+
+        [Fact]
+        public void LockHoldsForWhatLiesBelowAndNotForLaterSiblings()
+        {
+            Fixture.LoadConfig(Fixture.sConfig.Replace("</tploggerdata>", "<node name='Service'>"
+                + "<var name='Counter' type='integer'><prop name='locked'>t</prop><value>1</value></var>"
+                + "<var name='Note' type='string'><prop name='locked'>f</prop><value>a</value></var>"
+                + "<node name='Locked'><prop name='locked'>t</prop>"
+                + "<var name='Inner' type='integer'><prop name='locked'>f</prop><value>2</value></var></node>"
+                + "</node></tploggerdata>"));
+
+            Assert.False(cDataManager.FindControl("Service/Counter").oButton.Enabled);
+            Assert.True(cDataManager.FindControl("Service/Note").oButton.Enabled);
+            Assert.False(cDataManager.FindControl("Service/Locked/Inner").oButton.Enabled);
+            Fixture.Field<TabControl>(Fixture.Form, "tabControlSettings").TabPages.RemoveByKey("Service");
+            Fixture.LoadConfig(Fixture.sConfig);
         }
 
         [Fact]

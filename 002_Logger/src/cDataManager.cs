@@ -88,6 +88,7 @@ namespace Logger
             cControlParametr oControlParam;
             Control oTmp;
             cParametr oParam;
+            int iNodeLocked;
 
             foreach (XmlNode oNode in oNodeList)
             {
@@ -102,13 +103,13 @@ namespace Logger
                 // Path example: group "Config", child "Rate" gives "Config/Rate", used to find
                 // existing params and controls again.
                 sPath = sKey + "/" + sName;
+                // Each node or var starts from the lock handed down to it, not from a sibling's.
+                iNodeLocked = iLocked;
+                if (iNodeLocked == 0) iNodeLocked = Locked(oNode);
 
                 if (sNodeName == "node")
                 {
                     oTmpCtrl = null;
-                    // Once iLocked is set here it stays set for later siblings in this loop too,
-                    // not just this node's children.
-                    if (iLocked == 0) iLocked = Locked(oNode);
                     oControlParam = FindControl(sPath);
                     if (oControlParam == null)
                     {
@@ -122,11 +123,10 @@ namespace Logger
                     }
                     // When the group already exists oTmpCtrl stays null, so children only refresh
                     // existing params and no new controls are made.
-                    Analyze_Node(oTmpCtrl, oNode, sPath, iLocked);
+                    Analyze_Node(oTmpCtrl, oNode, sPath, iNodeLocked);
                 }
                 else if (sNodeName == "var")
                 {
-                    if (iLocked == 0) iLocked = Locked(oNode);
                     oParam = FindParametr(sPath);
 
                     if (oParam != null)
@@ -149,7 +149,7 @@ namespace Logger
                         }
 
                         // Only an explicit "f" unlocks; unset or "t" locks.
-                        if (iLocked == 2) oParam.bLocked = false;
+                        if (iNodeLocked == 2) oParam.bLocked = false;
                         else oParam.bLocked = true;
                         oParam.sPath = sPath;
 
