@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -52,6 +53,9 @@ namespace Logger.Tests
 
             Fixture.Call(oForm, "GenerateTxt", sTxt);
             Fixture.Call(oForm, "GeneratePdf", sPdf);
+            Assert.Empty(Application.OpenForms.OfType<FormWait>());
+            Assert.ThrowsAny<Exception>(() => Fixture.Call(oForm, "GeneratePdf", "/nonexistent/dir/x.pdf"));
+            Assert.Empty(Application.OpenForms.OfType<FormWait>());
             oForm.Close();
 
             string sText = System.IO.File.ReadAllText(sTxt);

@@ -216,8 +216,7 @@ namespace Logger
         }
         private void GeneratePdf(string sPath)
         {
-            // The wait form is never closed here. It is owned by this form, which closes right
-            // after a successful save.
+            // The wait form is closed once the file has been written or the write has failed.
             FormWait formWait = new FormWait();
             formWait.StartPosition = FormStartPosition.Manual;
             // This centers the wait window over this form.
@@ -329,8 +328,15 @@ namespace Logger
             // zapis pliku
             PdfDocumentRenderer renderer = new PdfDocumentRenderer(false);
             renderer.Document = document;
-            renderer.RenderDocument();
-            renderer.PdfDocument.Save(sPath);
+            try
+            {
+                renderer.RenderDocument();
+                renderer.PdfDocument.Save(sPath);
+            }
+            finally
+            {
+                formWait.Close();
+            }
         }
         public void DrawTable()
         {
