@@ -69,6 +69,28 @@ namespace Logger.Tests
             oObject.GetType().GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oObject, oArgs);
         }
 
+        /// <summary>
+        /// Runs oAction, closing each message box it shows; gives their captions.
+        /// </summary>
+        static public string[] Errors(Action oAction)
+        {
+            System.Collections.Generic.List<string> oCaptions = new System.Collections.Generic.List<string>();
+            Timer oTimer = new Timer();
+            oTimer.Interval = 50;
+            oTimer.Tick += (s, e) =>
+            {
+                foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    oCaptions.Add(oBox.Text);
+                    oBox.Close();
+                }
+            };
+            oTimer.Start();
+            try { oAction(); }
+            finally { oTimer.Dispose(); }
+            return oCaptions.ToArray();
+        }
+
         static public string ValueText(cControlParametr oRow)
         {
             return oRow.oButton.Parent.Controls.OfType<TextBox>().Single().Text;

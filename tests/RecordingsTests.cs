@@ -42,11 +42,18 @@ namespace Logger.Tests
             Fixture.LoadFiles();
             ListBox oFiles = Fixture.Field<ListBox>(Fixture.Form, "listBoxFiles");
 
-            Logi.LoadData("<files><file>");
+            Assert.Equal(new[] { "Wystąpił błąd!" }, Fixture.Errors(() => Logi.LoadData("<files><file>")));
             Assert.Equal(2, oFiles.Items.Count);
+            Assert.Equal(2, Logi.oFiles.Count);
+
+            // The second file has no stop event: nothing is listed and oFiles agrees.
+            int iStop = Fixture.sFiles.LastIndexOf("<evStop>");
+            Assert.Single(Fixture.Errors(() => Logi.LoadData(Fixture.sFiles.Remove(iStop, Fixture.sFiles.IndexOf("</evStop>", iStop) + 9 - iStop))));
+            Assert.Empty(oFiles.Items);
+            Assert.Empty(Logi.oFiles);
 
             Global.oLoggerName = null;
-            Logi.LoadData(Fixture.sFiles);
+            Assert.Single(Fixture.Errors(() => Logi.LoadData(Fixture.sFiles)));
             Assert.Empty(oFiles.Items);
             Fixture.LoadFiles();
         }

@@ -126,8 +126,8 @@ namespace Logger
 
 
           // The file is added before evStart, evStop and sensors are read. If one of them is
-          // missing, the exception ends the loop, but the files added so far stay in oFiles and
-          // are never shown, because the list box is refilled only after the loop.
+          // missing, the exception ends the loop and the catch empties oFiles again, since the
+          // list box is refilled only after the loop.
           oFiles.Add(oFile);
           
           oFile.sStart = oXmlNode.SelectSingleNode("evStart").InnerText;
@@ -145,6 +145,10 @@ namespace Logger
       }
       catch
       {
+        // After a malformed response both lists still hold the previous files; after a bad file
+        // the list box is empty and oFiles is emptied to match it.
+        if (oListBoxFiles.Items.Count == 0) oFiles.Clear();
+        MessageBox.Show(Translate.Tr("Nie udało się wczytać odczytów"), Translate.Tr("Wystąpił błąd!"), MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
     }
 
@@ -290,6 +294,7 @@ namespace Logger
       
       catch
       {
+        MessageBox.Show(Translate.Tr("Nie udało się wczytać odczytów"), Translate.Tr("Wystąpił błąd!"), MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
        
     }

@@ -28,6 +28,7 @@ namespace Logger
             { "Zapisz logi do pliku", "Save logs to file" },
             { "Próba zapisu do pliku nie powiodła się", "Saving to the file failed" },
             { "Wystąpił błąd!", "An error occurred!" },
+            { "Nie udało się wczytać odczytów", "Loading the recordings failed" },
             { "Nazwa:", "Name:" },
             { "Numer seryjny:", "Serial number:" },
             { "Data zapisu:", "Save date:" },
