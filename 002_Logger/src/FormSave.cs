@@ -203,16 +203,23 @@ namespace Logger
         {
             // The writer is opened by path, so an existing file there is replaced.
             StreamWriter file = new StreamWriter(sPath);
-            file.WriteLine(GenerateHeader());
-            file.WriteLine("");
-            foreach (Log oLog in oFile.oLogs)
+            try
             {
-                // Each reading is written through the Log object's string form, one per line.
-                file.WriteLine(oLog);
+                file.WriteLine(GenerateHeader());
+                file.WriteLine("");
+                foreach (Log oLog in oFile.oLogs)
+                {
+                    // Each reading is written through the Log object's string form, one per line.
+                    file.WriteLine(oLog);
+                }
+                file.WriteLine("");
+                file.WriteLine(GenerateFooter());
             }
-            file.WriteLine("");
-            file.WriteLine(GenerateFooter());
-            file.Close();
+            finally
+            {
+                // The file is closed also when a write fails, so it is not left open and locked.
+                file.Close();
+            }
         }
         private void GeneratePdf(string sPath)
         {
