@@ -73,7 +73,7 @@ namespace Logger
         {
             string sResponse = ReadXmlFile(buttonLoadConfig.Text);
             if (sResponse == null) return;
-            cDataManager.LoadData(sResponse);
+            if (!cDataManager.LoadData(sResponse)) return;
             GM.DataRead();
         }
 

@@ -29,6 +29,7 @@ namespace Logger
             { "Próba zapisu do pliku nie powiodła się", "Saving to the file failed" },
             { "Wystąpił błąd!", "An error occurred!" },
             { "Nie udało się wczytać odczytów", "Loading the recordings failed" },
+            { "Nie udało się wczytać konfiguracji", "Loading the configuration failed" },
             { "Nazwa:", "Name:" },
             { "Numer seryjny:", "Serial number:" },
             { "Data zapisu:", "Save date:" },

@@ -22,19 +22,24 @@ namespace Logger
         static public XmlNode oNode_Units;
         static public XmlNode oNode_Commands;
 
-        static public void LoadData(string sResponse)
+        /// <summary>
+        /// False, with an error shown, when the response can't be read; the caller then leaves the
+        /// settings shown as they are.
+        /// </summary>
+        static public bool LoadData(string sResponse)
         {
             try
             {
                 // Null resolver stops the document from fetching external entities or DTDs.
                 oXmlDocument.XmlResolver = null;
                 oXmlDocument.LoadXml(sResponse);
-                // Parse errors are swallowed, so after bad input the document and tree may hold
-                // old or partial content.
                 xmlTree = XElement.Parse(sResponse);
+                return true;
             }
             catch
             {
+                MessageBox.Show(Translate.Tr("Nie udało się wczytać konfiguracji"), Translate.Tr("Wystąpił błąd!"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
