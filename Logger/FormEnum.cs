@@ -18,14 +18,14 @@ namespace Logger
             comboBoxValue = new ComboBox();
             comboBoxValue.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBoxValue.Width = 296;
-            foreach (string sLabel in oParam.oDictionary2.Values) comboBoxValue.Items.Add(sLabel);
+            foreach (string sLabel in oParam.oDictionary.Values) comboBoxValue.Items.Add(sLabel);
             comboBoxValue.SelectedItem = oParam.sValue;
             AddEditor(comboBoxValue);
         }
 
         protected override void Zapisz()
         {
-            foreach (KeyValuePair<string, string> oItem in oEnumParam.oDictionary2)
+            foreach (KeyValuePair<string, string> oItem in oEnumParam.oDictionary)
             {
                 if (oItem.Value == (string)comboBoxValue.SelectedItem) ZapiszWartosc(oItem.Key);
             }

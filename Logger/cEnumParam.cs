@@ -11,7 +11,7 @@ namespace Logger
     /// </summary>
     public class cEnumParam : cParametr
     {
-        public Dictionary<string, string> oDictionary2 = new Dictionary<string, string>();
+        public Dictionary<string, string> oDictionary = new Dictionary<string, string>();
 
         public cEnumParam(XmlNode oNode)
             : base(oNode)
@@ -33,7 +33,7 @@ namespace Logger
                 }
                 // Dictionary.Add throws on a repeated value, so two items with the same value make
                 // construction fail.
-                oDictionary2.Add(oAttribValue.InnerText, Translate2(oAttribName.InnerText));
+                oDictionary.Add(oAttribValue.InnerText, TranslateLabel(oAttribName.InnerText));
             }
             Refresh(oNode);
         }
@@ -44,7 +44,7 @@ namespace Logger
             sValue = oNode.LastChild.InnerText;
             // The stored key is replaced by its label; a key not in the dictionary leaves null,
             // which becomes an empty string.
-            oDictionary2.TryGetValue(sValue, out sValue);
+            oDictionary.TryGetValue(sValue, out sValue);
             if (sValue == null) sValue = "";
         }
 
@@ -57,13 +57,13 @@ namespace Logger
 
         public override string ToString()
         {
-            return Translate2(sValue);
+            return TranslateLabel(sValue);
         }
 
         /// <summary>
         /// Maps known English labels to translated text; any other text is returned unchanged.
         /// </summary>
-        private string Translate2(string sValue)
+        private string TranslateLabel(string sValue)
         {
             if (sValue == "Single run") return Translate.Tr("Zakończ logowanie");
             else if (sValue == "Circular") return Translate.Tr("Nadpisuj");
