@@ -63,7 +63,7 @@ namespace Logger
         /// <summary>
         /// Does nothing; no delegate is raised.
         /// </summary>
-        static public void RepeatCommad(cRamka oRamka)
+        static public void RepeatCommand(cRamka oRamka)
         {
         }
 
