@@ -257,13 +257,6 @@ namespace Logger
 
           DateTime oDateTime = GetStartDateTime(oFileNode);
 
-          XmlNode oNodeDuration = oFileNode["duration"];
-          int iDays = Convert.ToInt32(oNodeDuration["days"].InnerText);
-          int iHours = Convert.ToInt32(oNodeDuration["hours"].InnerText);
-          int iMins = Convert.ToInt32(oNodeDuration["mins"].InnerText);
-          int iSecs = Convert.ToInt32(oNodeDuration["secs"].InnerText);
-          int iMSecs = Convert.ToInt32(oNodeDuration["msecs"].InnerText);
-
           TimeSpan oTimeSpan = GetDuration(oFileNode);
 
           XmlNode oNodeData = oFileNode["data"];

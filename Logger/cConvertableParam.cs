@@ -28,7 +28,7 @@ namespace Logger
                 // Example: stored 12345 gives fValue 12.345 and sValue "12.35". A non-numeric
                 // value leaves sValue empty and fValue 0.
                 iValue = Convert.ToInt32(oNode.LastChild.InnerText);
-                fValue = (float)iValue/1000.0f;
+                fValue = iValue/1000.0f;
                 sValue = string.Format("{0:0.00}", fValue);
             }
             catch

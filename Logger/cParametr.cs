@@ -106,7 +106,6 @@ namespace Logger
         {
             try
             {
-                XmlNode oNodeTmp = oNode["prop"];
                 if (oNode["prop"].Attributes["name"].InnerText == "locked")
                 {
                     if (oNode["prop"].InnerText == "t") return true;
